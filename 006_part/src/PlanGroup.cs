@@ -1,10 +1,7 @@
 namespace 澳六特串投注
 {
     using Class_tools;
-    using DevComponents.DotNetBar;
     using OpenForYouyi;
-    using OpenForYouyi.Dispose.OneSting;
-    using OpenForYouyi.Helps;
     using OpenForYouyi.StructY;
     using System;
     using System.Collections.Generic;

@@ -1,9 +1,7 @@
 namespace 澳六特串投注
 {
     using Class_tools;
-    using DevComponents.DotNetBar;
     using OpenForYouyi;
-    using OpenForYouyi.Dispose;
     using OpenForYouyi.StructY;
     using OpenForYouyi.Template;
     using System;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
 using Class_tools;
 using System.Windows.Forms;
 using System.Xml.Serialization;

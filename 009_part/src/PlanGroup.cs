@@ -71,7 +71,7 @@ namespace 六合正码投注
         public List<string> betNum { get; set; }
         
         /// <summary>
-        /// Starts at 1 so the first stake calculation uses the start amount; getMoney increases it
+        /// Starts at 1 so the first stake calculation uses the start amount; GetMoney increases it
         /// after every stake.
         /// </summary>
         public int betCount = 1;

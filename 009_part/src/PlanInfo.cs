@@ -370,7 +370,7 @@ namespace 六合正码投注
         /// <param name="planItem">方案对象</param>
         /// <param name="group">组</param>
         /// <returns></returns>
-        public double getMoney(Struct_PlanItem planItem, IPlanGroup group)
+        public double GetMoney(Struct_PlanItem planItem, IPlanGroup group)
         {
             double tt = 0;
             PlanGroup itemGroup = (PlanGroup)group;
