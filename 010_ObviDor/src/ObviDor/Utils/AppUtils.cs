@@ -16,7 +16,7 @@ namespace ObviDor.Utils
         {
             ProcessStartInfo psInfo = new ProcessStartInfo();
 
-            psInfo.FileName = Application.StartupPath;
+            psInfo.FileName = Application.ExecutablePath;
             psInfo.CreateNoWindow = false;
 
             // The string goes through unchanged, so callers must quote arguments that contain

@@ -1,0 +1,9 @@
+namespace ObviDor.Data
+{
+    /// <summary>
+    /// 版本接口
+    /// </summary>
+    public class VersionInter
+    {
+    }
+}
