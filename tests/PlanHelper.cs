@@ -1,5 +1,7 @@
 using OpenForYouyi;
 using OpenForYouyi.StructY;
+using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Xunit;
@@ -8,10 +10,10 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The host's side: draws for the game server's stand-in, and a period to bet on.</summary>
+    /// <summary>The host's side: draws for the game server's stand-in, a period to bet on, and plans to bet with.</summary>
     static class PlanHelper
     {
-        /// <summary>Hands the stand-in the draws of periods 1 to count, each 1,2,...,7 plus its period.</summary>
+        /// <summary>Hands the stand-in the draws of periods 1 to count, period p drawing p+1 ... p+7.</summary>
         public static void Draws(GameType game, int count)
         {
             for (int period = 1; period <= count; period++)
@@ -30,10 +32,41 @@ namespace Tests
             return new Struct_PlanGroup { S_GroupName = name, S_OpenState = true, BetMoney = new Struct_InWinContentCutMode { CutContent = cutContent.ToList() } };
         }
 
+        /// <summary>A plan of the given PlanInfo type with one group of its own PlanGroup type for each of groups.</summary>
+        public static IPlanBet NewPlan(Type planType, params Struct_PlanGroup[] groups)
+        {
+            IPlanBet plan = (IPlanBet)Activator.CreateInstance(planType);
+            plan.ExpandInfo = new PlanExpandInfo();
+            plan.S_GameType = plan.R_SupportGame[0];
+            var listGroup = planType.GetProperty("ListGroup");
+            IList list = (IList)Activator.CreateInstance(listGroup.PropertyType);
+            foreach (Struct_PlanGroup info in groups)
+            {
+                IPlanGroup group = (IPlanGroup)Activator.CreateInstance(listGroup.PropertyType.GetGenericArguments()[0]);
+                group.PlanInfo = info;
+                list.Add(group);
+            }
+            listGroup.SetValue(plan, list);
+            return plan;
+        }
+
         /// <summary>Each bet of the period as "content@stake".</summary>
         public static List<string> Bets(IPlanBet plan, Struct_PlanItem planItem)
         {
             return plan.GetBetData(planItem)[plan.S_GameType.ToString()].Select(b => b.Content + "@" + b.Money).ToList();
+        }
+
+        /// <summary>The nine plans' PlanInfo types.</summary>
+        public static readonly Type[] PlanTypes =
+        {
+            typeof(尾数复式中投注.PlanInfo), typeof(澳六二全中拖号码投注.PlanInfo), typeof(澳六选N不中.PlanInfo),
+            typeof(六合一肖尾数投注.PlanInfo), typeof(澳六N中N.PlanInfo), typeof(澳六特串投注.PlanInfo),
+            typeof(六合开某指定位置投某.PlanInfo), typeof(尾数连中拖内容.PlanInfo), typeof(六合正码投注.PlanInfo),
+        };
+
+        public static IEnumerable<object[]> Plans()
+        {
+            return PlanTypes.Select(t => new object[] { t });
         }
     }
 }
