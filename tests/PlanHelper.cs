@@ -55,18 +55,5 @@ namespace Tests
         {
             return plan.GetBetData(planItem)[plan.S_GameType.ToString()].Select(b => b.Content + "@" + b.Money).ToList();
         }
-
-        /// <summary>The nine plans' PlanInfo types.</summary>
-        public static readonly Type[] PlanTypes =
-        {
-            typeof(尾数复式中投注.PlanInfo), typeof(澳六二全中拖号码投注.PlanInfo), typeof(澳六选N不中.PlanInfo),
-            typeof(六合一肖尾数投注.PlanInfo), typeof(澳六N中N.PlanInfo), typeof(澳六特串投注.PlanInfo),
-            typeof(六合开某指定位置投某.PlanInfo), typeof(尾数连中拖内容.PlanInfo), typeof(六合正码投注.PlanInfo),
-        };
-
-        public static IEnumerable<object[]> Plans()
-        {
-            return PlanTypes.Select(t => new object[] { t });
-        }
     }
 }

@@ -13,9 +13,15 @@ namespace Tests
     /// <summary>The plan jobs beside betting: settings, reset, the settings screen, and a missing draw history.</summary>
     public class PlanHostTests
     {
+        /// <summary>The nine plans' PlanInfo types.</summary>
         public static IEnumerable<object[]> AllPlans()
         {
-            return Plans();
+            return new[]
+            {
+                typeof(尾数复式中投注.PlanInfo), typeof(澳六二全中拖号码投注.PlanInfo), typeof(澳六选N不中.PlanInfo),
+                typeof(六合一肖尾数投注.PlanInfo), typeof(澳六N中N.PlanInfo), typeof(澳六特串投注.PlanInfo),
+                typeof(六合开某指定位置投某.PlanInfo), typeof(尾数连中拖内容.PlanInfo), typeof(六合正码投注.PlanInfo),
+            }.Select(t => new object[] { t });
         }
 
         private static object BetCount(IPlanGroup group)
