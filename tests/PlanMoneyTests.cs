@@ -39,11 +39,11 @@ namespace Tests
             Assert.Equal(new double[] { 10, 15, 10, 10 }, Stakes(plan, group, 0, 1, 2, 9));
         }
 
-        /// <summary>Nperiod 2: after a loss the progression goes on; a win holds the stake until the second win in a row starts it again.</summary>
+        /// <summary>Nperiod 2: a group's first stake, here after a win, is the progression's first; after a loss the progression goes on; a win holds the stake until the second win in a row starts it again.</summary>
         private static void AssertNperiodHold(IPlanBet plan, IPlanGroup group)
         {
             group.PlanInfo = Group("g1", "1", "2", "3");
-            double[] stakes = new[] { false, false, false, true, true, false }.Select(win => plan.GetMoney(Period("1", win), group)).ToArray();
+            double[] stakes = new[] { true, false, false, true, true, false }.Select(win => plan.GetMoney(Period("1", win), group)).ToArray();
             Assert.Equal(new double[] { 1, 2, 3, 3, 1, 2 }, stakes);
         }
 

@@ -434,7 +434,7 @@ namespace 尾数复式中投注
             double dr = 0.0;
             // The group's first call, and any group with Nperiod 0, always take the amount
             // straight from the BetMoney stepping.
-            if (itemGroup.betCount==1)
+            if (itemGroup.betCount==0)
             {
                 dr = Tu_string.TryParseDouble(
                     itemGroup.PlanInfo.BetMoney.GetDisposeLoation(planItem.LastIsWin, planItem.GameIndex));

@@ -86,7 +86,7 @@ namespace 澳六特串投注
             double money = 0.0;
             // The first bet of a group, and groups with Nperiod 0, always take the stake from the
             // money progression.
-            if (group.betCount == 1)
+            if (group.betCount == 0)
             {
                 money = Tu_string.TryParseDouble(group.PlanInfo.BetMoney.GetDisposeLoation(planItem.LastIsWin, planItem.GameIndex), false);
             }

@@ -371,7 +371,7 @@ namespace 尾数连中拖内容
             double money_ = 0;
             // The first bet of a group, and any group with Nperiod 0, always takes its stake
             // straight from the BetMoney progression.
-            if (itemGroup.betCount == 1)
+            if (itemGroup.betCount == 0)
             {
                 money_ = Tu_string.TryParseDouble(itemGroup.PlanInfo.BetMoney.GetDisposeLoation(planItem.LastIsWin, planItem.GameIndex));
             }
@@ -561,7 +561,7 @@ namespace 尾数连中拖内容
         public List<int> betLocationRank { get; set; }
         public int statisPeriod { get; set; }
         /// <summary>
-        /// A public field, so it is serialized as well. A restored group with betCount other than 1
+        /// A public field, so it is serialized as well. A restored group with betCount other than 0
         /// goes straight to the Nperiod logic.
         /// </summary>
         public int betCount = 0;
