@@ -19,9 +19,10 @@ namespace Tests
                 ListGroup = new List<尾数复式中投注.PlanGroup>
                 {
                     new 尾数复式中投注.PlanGroup { PlanInfo = Group("g1", "2"), betContent = "1,3,5,7", selStyle = "三尾" },
+                    new 尾数复式中投注.PlanGroup { PlanInfo = Group("g2", "2"), betContent = "", selStyle = "三尾" },
                 },
             };
-            Assert.Equal(new[] { "三尾连[中] 1尾,3尾,5尾,7尾@8" }, Bets(plan, Period("2")));
+            Assert.Equal(new[] { "三尾连[中] 1尾,3尾,5尾,7尾@8", "三尾连[中] @0" }, Bets(plan, Period("2")));
         }
 
         [Fact]
@@ -153,9 +154,11 @@ namespace Tests
                 ListGroup = new List<尾数连中拖内容.PlanGroup>
                 {
                     new 尾数连中拖内容.PlanGroup { PlanInfo = Group("g1", "2"), betContent = "1,2,3", tuoCon = "4,5", selStyle = "三尾" },
+                    new 尾数连中拖内容.PlanGroup { PlanInfo = Group("g2", "2"), betContent = "", tuoCon = "4", selStyle = "三尾" },
+                    new 尾数连中拖内容.PlanGroup { PlanInfo = Group("g3", "2"), betContent = "1,2", tuoCon = "", selStyle = "三尾" },
                 },
             };
-            Assert.Equal(new[] { "三尾连[中] 1尾,2尾,3尾拖4尾,5尾@12" }, Bets(plan, Period("2")));
+            Assert.Equal(new[] { "三尾连[中] 1尾,2尾,3尾拖4尾,5尾@12", "三尾连[中] 拖4尾@0", "三尾连[中] 1尾,2尾拖@0" }, Bets(plan, Period("2")));
         }
 
         [Fact]

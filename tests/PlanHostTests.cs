@@ -52,6 +52,28 @@ namespace Tests
             Assert.Equal(5, BetCount(running));
         }
 
+        /// <summary>A merge gives an existing group the incoming group's setting at path, on the group or, after "PlanInfo.", on its PlanInfo.</summary>
+        [Theory]
+        [InlineData(typeof(尾数复式中投注.PlanInfo), "Nperiod", 2)]
+        [InlineData(typeof(澳六特串投注.PlanInfo), "Nperiod", 2)]
+        [InlineData(typeof(尾数连中拖内容.PlanInfo), "Nperiod", 2)]
+        [InlineData(typeof(尾数连中拖内容.PlanInfo), "tuoCon", "5")]
+        [InlineData(typeof(澳六选N不中.PlanInfo), "PlanInfo.StopNewCreate", true)]
+        [InlineData(typeof(六合一肖尾数投注.PlanInfo), "PlanInfo.StopNewCreate", true)]
+        [InlineData(typeof(澳六N中N.PlanInfo), "PlanInfo.StopNewCreate", true)]
+        [InlineData(typeof(六合开某指定位置投某.PlanInfo), "PlanInfo.StopNewCreate", true)]
+        public void MergeGivesAnExistingGroupTheIncomingSettings(Type planType, string path, object value)
+        {
+            IPlanBet plan = NewPlan(planType, Group("a", "1"));
+            IPlanBet edited = NewPlan(planType, Group("a", "1"));
+            Func<IPlanGroup, object> owner = group => path.StartsWith("PlanInfo.") ? group.PlanInfo : (object)group;
+            string name = path.Split('.').Last();
+            owner(edited.R_PlanGroupList[0]).GetType().GetProperty(name).SetValue(owner(edited.R_PlanGroupList[0]), value);
+            plan.SetConf(edited.GetConf(), false);
+            IPlanGroup running = plan.R_PlanGroupList[0];
+            Assert.Equal(value, owner(running).GetType().GetProperty(name).GetValue(owner(running)));
+        }
+
         [Theory]
         [MemberData(nameof(AllPlans))]
         public void ResetBetMoneyStartsEveryGroupsProgressionAgain(Type planType)

@@ -39,12 +39,13 @@ namespace Tests
             Assert.Equal(new double[] { 10, 15, 10, 10 }, Stakes(plan, group, 0, 1, 2, 9));
         }
 
-        /// <summary>Nperiod 2: a group's first stake, here after a win, is the progression's first; after a loss the progression goes on; a win holds the stake until the second win in a row starts it again.</summary>
+        /// <summary>Nperiod 2: a group's first stake, here after a win, is the progression's first; after a loss the progression goes on; a win holds the stake until the second win in a row starts it again; a second call in a period gives its stake again.</summary>
         private static void AssertNperiodHold(IPlanBet plan, IPlanGroup group)
         {
             group.PlanInfo = Group("g1", "1", "2", "3");
-            double[] stakes = new[] { true, false, false, true, true, false }.Select(win => plan.GetMoney(Period("1", win), group)).ToArray();
+            double[] stakes = new[] { true, false, false, true, true, false }.Select((win, i) => plan.GetMoney(Period(i.ToString(), win), group)).ToArray();
             Assert.Equal(new double[] { 1, 2, 3, 3, 1, 2 }, stakes);
+            Assert.Equal(2, plan.GetMoney(Period("5", false), group));
         }
 
         [Fact]

@@ -149,6 +149,7 @@ namespace 尾数复式中投注
                     tp.PlanInfo.S_FollowGameIndexNum = item.PlanInfo.S_FollowGameIndexNum;//从监控游戏窗口（的多少期之后）
                     tp.betContent = item.betContent;
                     tp.selStyle = item.selStyle;
+                    tp.Nperiod = item.Nperiod;
                 }
                 else
                 {
@@ -374,7 +375,7 @@ namespace 尾数复式中投注
             // With two or more picks, the text starts with the first tail and each following tail
             // is added with a comma before it. For example, picks 1,3,5 give "1尾,3尾,5尾". A single
             // pick is handled below, because it skips both this branch and the loop.
-            if(!(betsContentList.Count==1))
+            if(betsContentList.Count>1)
                 sss = betsContentList[0] + "尾";
             for(int i = 1; i < betsContentList.Count; i++)
             {
@@ -432,6 +433,11 @@ namespace 尾数复式中投注
             #region 中中不中方法
             PlanGroup itemGroup = (PlanGroup)itemGroup_;
             double dr = 0.0;
+            // A further call in the same period gives that period's amount again.
+            if (itemGroup.lastGameIndex == planItem.GameIndex)
+            {
+                return itemGroup.lastMoney;
+            }
             // The group's first call, and any group with Nperiod 0, always take the amount
             // straight from the BetMoney stepping.
             if (itemGroup.betCount==0)
@@ -475,10 +481,9 @@ namespace 尾数复式中投注
                 }
 
             }
-            // Every call stores the amount and increases betCount. Because this method can run
-            // more than once in the same period, each extra call also advances the win counter and
-            // the BetMoney position.
+            // The period's first call stores the amount and the period, and increases betCount.
             itemGroup.lastMoney = dr;
+            itemGroup.lastGameIndex = planItem.GameIndex;
             itemGroup.betCount++;
             return dr;
             #endregion
@@ -637,6 +642,8 @@ namespace 尾数复式中投注
         public string betStyle { get; set; }
 
         public double lastMoney { get; set; }
+
+        public string lastGameIndex { get; set; }
 
         public List<int> selRank { get; set; }
 

@@ -117,9 +117,7 @@ namespace 澳六选N不中
                 PlanGroup myGroup = ListGroup.Find(a => a.PlanInfo.S_GroupName == item.PlanInfo.S_GroupName);
                 if (myGroup != null)
                 {
-                    // This passes the group's own PlanInfo back into itself, so the incoming
-                    // values come only from the assignments below.
-                    myGroup.PlanInfo.SetConf(myGroup.PlanInfo);
+                    myGroup.PlanInfo.SetConf(item.PlanInfo);
                     #region 修改覆盖关键数据问题
                     // Only these fields are taken from the incoming group. All other state on an
                     // existing group, such as lastMoney and betCount, is kept.

@@ -121,7 +121,7 @@ namespace 六合一肖尾数投注
                 );
                 if (groupInfo != null)
                 {
-                    groupInfo.PlanInfo.SetConf(groupInfo.PlanInfo);
+                    groupInfo.PlanInfo.SetConf(item.PlanInfo);
                     groupInfo.PlanInfo.S_OpenState = item.PlanInfo.S_OpenState;
                     groupInfo.PlanInfo.BetMoney.SetConf(item.PlanInfo.BetMoney, false);
                     groupInfo.PlanInfo.S_MonitorGameIndex = item.PlanInfo.S_MonitorGameIndex;

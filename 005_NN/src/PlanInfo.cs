@@ -85,7 +85,7 @@ namespace 澳六N中N
 				//新旧组名称一样就表示弥新方案组;
 				if (oldGroup != null)
 				{
-					oldGroup.PlanInfo.SetConf(oldGroup.PlanInfo);
+					oldGroup.PlanInfo.SetConf(itemNew.PlanInfo);
 					oldGroup.PlanInfo.S_OpenState = itemNew.PlanInfo.S_OpenState;
 					oldGroup.PlanInfo.BetMoney.SetConf(itemNew.PlanInfo.BetMoney, false); //设置资金管理
 					oldGroup.PlanInfo.S_MonitorGameIndex = itemNew.PlanInfo.S_MonitorGameIndex;

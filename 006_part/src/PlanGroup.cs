@@ -11,7 +11,8 @@ namespace 澳六特串投注
 
     /// <summary>
     /// One configured number group. The public fields hold runtime state: GetMoney uses betCount,
-    /// lostCount and lastMoney, and they are also written out when the object is serialized to XML.
+    /// lostCount, lastMoney and lastGameIndex, and they are also written out when the object is
+    /// serialized to XML.
     /// </summary>
     [Serializable]
     public class PlanGroup : IPlanGroup
@@ -107,6 +108,11 @@ namespace 澳六特串投注
         /// active.
         /// </summary>
         public double lastMoney { get; set; }
+
+        /// <summary>
+        /// Period of the most recent GetMoney call.
+        /// </summary>
+        public string lastGameIndex { get; set; }
 
         public List<int> selRank { get; set; }
 

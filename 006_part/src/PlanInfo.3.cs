@@ -126,6 +126,7 @@ namespace 澳六特串投注
                     group.PlanInfo.S_FollowGameIndexNum = item.PlanInfo.S_FollowGameIndexNum;
                     group.betContent = item.betContent;
                     group.selStyle = item.selStyle;
+                    group.Nperiod = item.Nperiod;
                 }
                 else
                 {

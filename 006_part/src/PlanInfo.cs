@@ -77,13 +77,18 @@ namespace 澳六特串投注
         }
 
         /// <summary>
-        /// Chooses the stake for a group and records it as lastMoney, and always increments
+        /// Chooses the stake for a group's period and records it as lastMoney, and increments
         /// betCount, so the first call for a fresh group takes the progression value.
         /// </summary>
         public double GetMoney(Struct_PlanItem planItem, IPlanGroup itemGroup_)
         {
             PlanGroup group = (PlanGroup) itemGroup_;
             double money = 0.0;
+            // A further call in the same period gives that period's stake again.
+            if (group.lastGameIndex == planItem.GameIndex)
+            {
+                return group.lastMoney;
+            }
             // The first bet of a group, and groups with Nperiod 0, always take the stake from the
             // money progression.
             if (group.betCount == 0)
@@ -115,6 +120,7 @@ namespace 澳六特串投注
                 money = Tu_string.TryParseDouble(group.PlanInfo.BetMoney.GetDisposeLoation(planItem.LastIsWin, planItem.GameIndex), false);
             }
             group.lastMoney = money;
+            group.lastGameIndex = planItem.GameIndex;
             group.betCount++;
             return money;
         }

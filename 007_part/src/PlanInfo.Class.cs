@@ -211,7 +211,7 @@ namespace 六合开某指定位置投某
                 if (PP!=null )
                 {
                     var Bitem = PP;
-                    Bitem.PlanInfo.SetConf(Bitem.PlanInfo);
+                    Bitem.PlanInfo.SetConf(item.PlanInfo);
                     var Iitem  = item;
                     // Only these listed fields are taken from the incoming group. Any other state
                     // on the existing group, such as betCount and lastMoney, carries over.

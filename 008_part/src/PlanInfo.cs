@@ -129,6 +129,8 @@ namespace 尾数连中拖内容
                    
                     findItem.betContent = item.betContent;
                     findItem.selStyle = item.selStyle;
+                    findItem.tuoCon = item.tuoCon;
+                    findItem.Nperiod = item.Nperiod;
            
 
 
@@ -314,24 +316,24 @@ namespace 尾数连中拖内容
 
             string bets = "";
 
-            // Tails are joined as "1尾,2尾,…". betContent[0] is indexed without a guard, so an empty
-            // selection throws here.
-            if (betContent.Count != 1)
+            // Tails are joined as "1尾,2尾,…"; no tails, or no drag tails, leave the text empty and
+            // the stake 0.
+            if (betContent.Count > 1)
             {
                 bets = betContent[0] + "尾";
                 for (int i = 1; i < betContent.Count; i++)
                     bets += "," + betContent[i] + "尾";
             }
-            else
+            else if (betContent.Count == 1)
                 bets = betContent[0] + "尾";
             string tuoma = "";
-            if (Tu_string.ObjectToListString(itemGroup.tuoCon).Count != 1)
+            if (Tu_string.ObjectToListString(itemGroup.tuoCon).Count > 1)
             {
                 tuoma = Tu_string.ObjectToListString(itemGroup.tuoCon)[0] + "尾";
                 for (int i = 1; i < Tu_string.ObjectToListString(itemGroup.tuoCon).Count; i++)
                     tuoma += "," + Tu_string.ObjectToListString(itemGroup.tuoCon)[i] + "尾";
             }
-            else
+            else if (Tu_string.ObjectToListString(itemGroup.tuoCon).Count == 1)
                 tuoma = Tu_string.ObjectToListString(itemGroup.tuoCon)[0] + "尾";
             // The line has the form "<style> <tails>拖<drag tails>$<stake>", and the stake follows
             // the '$'.
@@ -369,6 +371,11 @@ namespace 尾数连中拖内容
         {
             PlanGroup itemGroup = (PlanGroup)itemGroup_;
             double money_ = 0;
+            // A further call in the same period gives that period's stake again.
+            if (itemGroup.lastGameIndex == planItem.GameIndex)
+            {
+                return itemGroup.lastMoney;
+            }
             // The first bet of a group, and any group with Nperiod 0, always takes its stake
             // straight from the BetMoney progression.
             if (itemGroup.betCount == 0)
@@ -414,6 +421,7 @@ namespace 尾数连中拖内容
             // The stake is stored so that a later win within the Nperiod window can repeat it, and
             // betCount moves the group past its first-bet branch.
             itemGroup.lastMoney = money_;
+            itemGroup.lastGameIndex = planItem.GameIndex;
             itemGroup.betCount = itemGroup.betCount + 1;
             return money_;
         }
@@ -552,6 +560,7 @@ namespace 尾数连中拖内容
         public int noWinPeriod { get; set; }
         public string betStyle { get; set; }
         public double lastMoney { get; set; }
+        public string lastGameIndex { get; set; }
         public List<int> selRank { get; set; }
         public List<int> lookLocation { get; set; }
         public List<int> selPeriod { get; set; }
