@@ -23,13 +23,13 @@ public partial class Interpreter
 			byte opcode = this.source.NextByte();
 			switch (opcode)
 			{
-				case 0x11: this.PushShortConstant2(); break;
+				case 0x11: this.PushShortConstant(); break;
 				case 0x6B: this.MultiplyDoubles(); break;
 				case 0x6E: this.DivideFloats(); break;
 				default: throw new InvalidOperationException("Unknown opcode 0x" + opcode.ToString("X2"));
 			}
 		}
-		return this.valueStack.NextOperand();
+		return this.valueStack.Pop();
 	}
 
 	public abstract class Operand
@@ -56,10 +56,10 @@ public partial class Interpreter
 		public override string ToString() { return this.value.ToString(); }
 	}
 
-	private sealed class FloatLiteral : Operand
+	private sealed class FloatValue : Operand
 	{
 		private readonly float value;
-		public FloatLiteral(float value) { this.value = value; }
+		public FloatValue(float value) { this.value = value; }
 		public override double GetDouble() { return this.value; }
 		public override float GetSingle() { return this.value; }
 		public override string ToString() { return this.value.ToString(); }
@@ -72,13 +72,13 @@ public partial class Interpreter
 		public CodeReader(byte[] code) { this.code = code; }
 		public bool AtEnd { get { return this.position >= this.code.Length; } }
 		public byte NextByte() { return this.code[this.position++]; }
-		public short NextSignedId() { return (short)((this.NextByte() << 8) | this.NextByte()); }
+		public short NextShort() { return (short)((this.NextByte() << 8) | this.NextByte()); }
 	}
 
 	private sealed class ValueStack
 	{
 		private readonly Stack<Operand> operands = new Stack<Operand>();
-		public void Emit(Operand operand) { this.operands.Push(operand); }
-		public Operand NextOperand() { return this.operands.Pop(); }
+		public void Push(Operand operand) { this.operands.Push(operand); }
+		public Operand Pop() { return this.operands.Pop(); }
 	}
 }

@@ -1,26 +1,23 @@
 public partial class Interpreter
 {
-	private void PushShortConstant2()
+	private void PushShortConstant()
 	{
-		short value = this.source.NextSignedId();
-		this.valueStack.Emit(new ShortValue(value));
+		this.valueStack.Push(new ShortValue(this.source.NextShort()));
 	}
 
 	private void MultiplyDoubles()
 	{
-		Operand operand = this.valueStack.NextOperand();
-		double num = this.valueStack.NextOperand().GetDouble();
-		double num2 = operand.GetDouble();
-		this.valueStack.Emit(new DoubleValue(num * num2));
+		Operand right = this.valueStack.Pop();
+		double left = this.valueStack.Pop().GetDouble();
+		this.valueStack.Push(new DoubleValue(left * right.GetDouble()));
 	}
 
 	private void DivideFloats()
 	{
 		// The first operand taken is the divisor; float division by zero gives infinity or NaN,
 		// not an exception.
-		Operand arg = this.valueStack.NextOperand();
-		float num = this.valueStack.NextOperand().GetSingle();
-		float num2 = arg.GetSingle();
-		this.valueStack.Emit(new FloatLiteral(num / num2));
+		Operand divisor = this.valueStack.Pop();
+		float dividend = this.valueStack.Pop().GetSingle();
+		this.valueStack.Push(new FloatValue(dividend / divisor.GetSingle()));
 	}
 }
