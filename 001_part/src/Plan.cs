@@ -138,18 +138,18 @@ namespace 尾数复式中投注
             // info.ListGroup must not be null.
             foreach (PlanGroup item in info.ListGroup)
             {
-                var tp = this.ListGroup.Find(a => a.PlanInfo.S_GroupName == item.PlanInfo.S_GroupName);
-                if (tp != null)
+                var findItem = this.ListGroup.Find(a => a.PlanInfo.S_GroupName == item.PlanInfo.S_GroupName);
+                if (findItem != null)
                 {
-                    tp.PlanInfo.S_OpenState = item.PlanInfo.S_OpenState;
+                    findItem.PlanInfo.S_OpenState = item.PlanInfo.S_OpenState;
                     // BetMoney is copied by its own SetConf, so the existing group keeps its own
                     // BetMoney object.
-                    tp.PlanInfo.BetMoney.SetConf(item.PlanInfo.BetMoney, false);
-                    tp.PlanInfo.S_MonitorGameIndex = item.PlanInfo.S_MonitorGameIndex;//监控游戏当前期
-                    tp.PlanInfo.S_FollowGameIndexNum = item.PlanInfo.S_FollowGameIndexNum;//从监控游戏窗口（的多少期之后）
-                    tp.betContent = item.betContent;
-                    tp.selStyle = item.selStyle;
-                    tp.Nperiod = item.Nperiod;
+                    findItem.PlanInfo.BetMoney.SetConf(item.PlanInfo.BetMoney, false);
+                    findItem.PlanInfo.S_MonitorGameIndex = item.PlanInfo.S_MonitorGameIndex;//监控游戏当前期
+                    findItem.PlanInfo.S_FollowGameIndexNum = item.PlanInfo.S_FollowGameIndexNum;//从监控游戏窗口（的多少期之后）
+                    findItem.betContent = item.betContent;
+                    findItem.selStyle = item.selStyle;
+                    findItem.Nperiod = item.Nperiod;
                 }
                 else
                 {
@@ -318,7 +318,7 @@ namespace 尾数复式中投注
         private List<string> CreateBetContent(Struct_PlanItem planItem, IPlanGroup itemGroup_)
         {
             PlanGroup itemGroup = (PlanGroup)itemGroup_;
-            var aa = new List<string>();
+            var betLines = new List<string>();
             string FromName = "创建投注内容";
 
             #region 取输赢日志
@@ -335,28 +335,28 @@ namespace 尾数复式中投注
             // the write-back, this period's win/loss log would stay empty.
             itemGroup.PlanInfo.HistoryWinLog = logData;//若不赋值本期的赢输日志将为空
             #endregion
-            // If selStyle matches none of the four styles, replace stays -1 and namebet stays
+            // If selStyle matches none of the four styles, tailCount stays -1 and namebet stays
             // empty, and the -1 is still passed on as the combination size.
-            int replace = -1;
+            int tailCount = -1;
             string namebet = "";
             if (itemGroup.selStyle.Equals("二尾"))
             {
-                replace = 2;
+                tailCount = 2;
                 namebet = "二尾连[中]";
             }
             if (itemGroup.selStyle.Equals("三尾"))
             {
-                replace = 3;
+                tailCount = 3;
                 namebet = "三尾连[中]";
             }
             if (itemGroup.selStyle.Equals("四尾"))
             {
-                replace = 4;
+                tailCount = 4;
                 namebet = "四尾连[中]";
             }
             if (itemGroup.selStyle.Equals("五尾"))
             {
-                replace = 5;
+                tailCount = 5;
                 namebet = "五尾连[中]";
             }
 
@@ -366,30 +366,30 @@ namespace 尾数复式中投注
             // Each string in betsContentList counts as one pick, so with five picks and size 3
             // this is C(5,3) = 10 combinations. If the picks are empty, the count is 0 and so the
             // stake becomes 0.
-            int ss=Permutations(betsContentList.ToArray(), replace);
+            int combinationCount=Permutations(betsContentList.ToArray(), tailCount);
             // The total stake is the combination count times the first CutContent amount. For
             // example, 10 combinations at 2 gives 20. CutContent must hold at least one entry, or
             // indexing [0] throws.
-            var aaa = ss*Tu_string.TryParseDouble(itemGroup.PlanInfo.BetMoney.CutContent[0]);
-            string sss = "";
+            var money = combinationCount*Tu_string.TryParseDouble(itemGroup.PlanInfo.BetMoney.CutContent[0]);
+            string tails = "";
             // With two or more picks, the text starts with the first tail and each following tail
             // is added with a comma before it. For example, picks 1,3,5 give "1尾,3尾,5尾". A single
             // pick is handled below, because it skips both this branch and the loop.
             if(betsContentList.Count>1)
-                sss = betsContentList[0] + "尾";
+                tails = betsContentList[0] + "尾";
             for(int i = 1; i < betsContentList.Count; i++)
             {
-                sss = sss + ","+betsContentList[i] + "尾";
+                tails = tails + ","+betsContentList[i] + "尾";
             }
             if (betsContentList.Count==1)
             {
-                sss = betsContentList[0] + "尾";
+                tails = betsContentList[0] + "尾";
             }
             // The bet line has the form "<play name> <tails>$<stake>", such as "三尾连[中]
             // 1尾,3尾,5尾$20". The part after '$' is the total stake for the whole combined bet, not
             // a per-combination amount.
-            aa.Add(namebet + " "+sss+"$" + aaa);
-            return aa;
+            betLines.Add(namebet + " "+tails+"$" + money);
+            return betLines;
         }
 
         /// <summary>
@@ -407,7 +407,7 @@ namespace 尾数复式中投注
             // empty list.
             List<string[]> list = PermutationAndCombination<string>.GetCombination(numberArray, sortCount);
 
-            int dr = 0;
+            int count = 0;
             for (int i = 0; i < list.Count; i++)
             {
                 List<string> li = list[i].ToList<string>();
@@ -416,10 +416,10 @@ namespace 尾数复式中投注
                 // combinations.
                 if (li.Distinct().ToList<string>().Count == sortCount)
                 {
-                    dr++;
+                    count++;
                 }
             }
-            return dr;
+            return count;
         }
 
         /// <summary>
@@ -432,7 +432,7 @@ namespace 尾数复式中投注
         {
             #region 中中不中方法
             PlanGroup itemGroup = (PlanGroup)itemGroup_;
-            double dr = 0.0;
+            double money = 0.0;
             // A further call in the same period gives that period's amount again.
             if (itemGroup.lastGameIndex == planItem.GameIndex)
             {
@@ -442,13 +442,13 @@ namespace 尾数复式中投注
             // straight from the BetMoney stepping.
             if (itemGroup.betCount==0)
             {
-                dr = Tu_string.TryParseDouble(
+                money = Tu_string.TryParseDouble(
                     itemGroup.PlanInfo.BetMoney.GetDisposeLoation(planItem.LastIsWin, planItem.GameIndex));
 
             }
             else if (itemGroup.Nperiod == 0)
             {
-                dr = Tu_string.TryParseDouble(
+                money = Tu_string.TryParseDouble(
                     itemGroup.PlanInfo.BetMoney.GetDisposeLoation(planItem.LastIsWin, planItem.GameIndex));
             }
             else
@@ -463,12 +463,12 @@ namespace 尾数复式中投注
                     if (itemGroup.lostCount >= itemGroup.Nperiod)
                     {
                         itemGroup.lostCount = 0;
-                        dr = Tu_string.TryParseDouble(
+                        money = Tu_string.TryParseDouble(
                             itemGroup.PlanInfo.BetMoney.GetDisposeLoation(planItem.LastIsWin, planItem.GameIndex));
                     }
                     else
                     {
-                        dr = itemGroup.lastMoney;
+                        money = itemGroup.lastMoney;
                     }
                 }
                 else
@@ -476,16 +476,16 @@ namespace 尾数复式中投注
                     // A loss clears the win counter, so the Nperiod wins must be consecutive
                     // before the amount advances.
                     itemGroup.lostCount = 0;
-                    dr = Tu_string.TryParseDouble(
+                    money = Tu_string.TryParseDouble(
                         itemGroup.PlanInfo.BetMoney.GetDisposeLoation(planItem.LastIsWin, planItem.GameIndex));
                 }
 
             }
             // The period's first call stores the amount and the period, and increases betCount.
-            itemGroup.lastMoney = dr;
+            itemGroup.lastMoney = money;
             itemGroup.lastGameIndex = planItem.GameIndex;
             itemGroup.betCount++;
-            return dr;
+            return money;
             #endregion
         }
 
@@ -528,14 +528,14 @@ namespace 尾数复式中投注
         /// </summary>
         public double ResetBetMoney()
         {
-            double dr = 0.0;
+            double money = 0.0;
             // ResetBetMoney always returns 0. It only resets each group's BetMoney position, and
             // ListGroup must not be null.
             foreach (PlanGroup itemGroup in ListGroup)
             {
                 itemGroup.PlanInfo.BetMoney.ResetContent();
             }
-            return dr;
+            return money;
         }
         /// <summary>
         /// 计划支持游戏

@@ -275,7 +275,7 @@ namespace 澳六选N不中
         {
             string Logs = "创建投注内容";
             PlanGroup myGroup = (PlanGroup)group;
-            List<string> BeetMoney = new List<string>();
+            List<string> betLines = new List<string>();
             #region 获取注单内容
             var listWinningLogInfo = myGroup.PlanInfo.HistoryWinLog;
             // Refreshes the group's win history up to this issue. If that fails, the method
@@ -329,8 +329,8 @@ namespace 澳六选N不中
             // none of the names above, setCount stays 0 and the count comes from
             // PermutationAndCombination with a size of 0. A zero count returns an empty list, so
             // no bet is placed for this group.
-            int Length = Permutations(myGroup.betNum.ToArray(), setCount);
-            if (Length == 0)
+            int combinationCount = Permutations(myGroup.betNum.ToArray(), setCount);
+            if (combinationCount == 0)
             {
                 return new List<string>();
             }
@@ -339,9 +339,9 @@ namespace 澳六选N不中
             double myMoney = Tu_string.TryParseDouble(myGroup.PlanInfo.BetMoney.GetDisposeLoation(planItem.LastIsWin, planItem.GameIndex));
             // The total stake is the per-combination amount times the combination count. For
             // example, 2 per bet with 6 combinations gives 12, written after the "$".
-            double a = myMoney * Length;
-            BeetMoney.Add(GameTypeStr + " " + Tu_string.JoinList(myGroup.betNum) + "$" + a);
-            return BeetMoney;
+            double totalMoney = myMoney * combinationCount;
+            betLines.Add(GameTypeStr + " " + Tu_string.JoinList(myGroup.betNum) + "$" + totalMoney);
+            return betLines;
         }
 
         private int Permutations(int[] numberArray, int sortCount)
@@ -353,19 +353,19 @@ namespace 澳六选N不中
                 return 0;
             }
             List<int[]> newList = PermutationAndCombination<int>.GetCombination(numberArray, sortCount);
-            int num1 = 0;
+            int count = 0;
             for (int i = 0; i < newList.Count; i++)
             {
-                List<int> m1 = newList[i].ToList<int>();
+                List<int> combination = newList[i].ToList<int>();
                 // A combination is counted only if its numbers are all distinct, so a duplicate in
                 // betNum does not produce an extra bet. For example, with betNum {1,2,3,4,5,6} and
                 // setCount 5, all 6 combinations count.
-                if (m1.Distinct().ToList<int>().Count == sortCount)
+                if (combination.Distinct().ToList<int>().Count == sortCount)
                 {
-                    num1++;
+                    count++;
                 }
             }
-            return num1;
+            return count;
         }
 
         /// <summary>
@@ -390,13 +390,13 @@ namespace 澳六选N不中
                 // whose count equals the winning number sum adjusts lastMoney. If several entries
                 // match, the last one wins. If none match, money stays 0 and is then raised to
                 // lowMoney.
-                int Nper = planItem.WinningReport.WinnNumSum;
-                foreach (string mon in myGroup.PlanInfo.BetMoney.CutContent)
+                int winCount = planItem.WinningReport.WinnNumSum;
+                foreach (string rule in myGroup.PlanInfo.BetMoney.CutContent)
                 {
-                    int num = Tu_string.TryParseInt(Tu_string.GetLeft_k(mon, "="));
-                    if (num == Nper)
+                    int num = Tu_string.TryParseInt(Tu_string.GetLeft_k(rule, "="));
+                    if (num == winCount)
                     {
-                        string Logic = Tu_string.GetRight_K(mon, "=");
+                        string Logic = Tu_string.GetRight_K(rule, "=");
                         if (Tu_string.StartsWith_K(Logic, "+"))
                         {
                             money = myGroup.lastMoney + Tu_string.TryParseDouble(Tu_string.GetRight_K(Logic, "+"));

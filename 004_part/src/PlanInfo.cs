@@ -252,13 +252,13 @@ namespace 六合一肖尾数投注
             PlanGroup groupInfo = (PlanGroup)group;
             List<string> betDataList = new List<string>();
             string logName = "创建投注内容";
-            List<Struct_WinningLogInfo> rankNumList = groupInfo.PlanInfo.HistoryWinLog;  //开奖历史记录
-            if (!Tools.GetInGameIndexLastWinnLog(this.S_GameType, this.ExpandInfo.UserPort, planItem, groupInfo.PlanInfo, ref rankNumList))
+            List<Struct_WinningLogInfo> historyLog = groupInfo.PlanInfo.HistoryWinLog;  //开奖历史记录
+            if (!Tools.GetInGameIndexLastWinnLog(this.S_GameType, this.ExpandInfo.UserPort, planItem, groupInfo.PlanInfo, ref historyLog))
             {
                 Class_tools.Tu_System.log(LogRank.Error_, "[{0}] 注意! 取期号" + planItem.GameIndex + "前的五十期失败! ", logName);
                 return null;
             }
-            groupInfo.PlanInfo.HistoryWinLog = rankNumList;
+            groupInfo.PlanInfo.HistoryWinLog = historyLog;
             betDataList.Add(groupInfo.sel + " " + groupInfo.betCon);
             return betDataList;
         }

@@ -297,33 +297,33 @@ namespace 澳六N中N
 		//生成资金标准
 		public double GetMoney(OpenForYouyi.StructY.Struct_PlanItem planItem, OpenForYouyi.IPlanGroup group)
 		{
-			PlanGroup group2 = group as PlanGroup;
+			PlanGroup itemGroup = group as PlanGroup;
 			double result = 0.0;
-			if (group2.betCount == 1)
+			if (itemGroup.betCount == 1)
 			{
 				result = this.startMoney;
 			}
 			else
 			{
 				int winnNumSum = planItem.WinningReport.WinnNumSum;
-				foreach (string current in group2.PlanInfo.BetMoney.CutContent)
+				foreach (string current in itemGroup.PlanInfo.BetMoney.CutContent)
 				{
 					int n_ = Tu_string.TryParseInt(Tu_string.GetLeft_k(current, "="), false);//中奖次数
 					if (n_ == winnNumSum)
 					{
-						string text2 = Tu_string.GetRight_K(current, "=", false);
-						if (Tu_string.StartsWith_K(text2, new string[]
+						string change = Tu_string.GetRight_K(current, "=", false);
+						if (Tu_string.StartsWith_K(change, new string[]
 						{
 						"+"
 						}))
 						{
 							// For example, lastMoney 10 with the rule "2=+5" and 2 wins gives 15.
 							// If highMoney is 12, the stake becomes 12.
-							result = group2.lastMoney + Tu_string.TryParseDouble(Tu_string.GetRight_K(text2, "+", false), false);
+							result = itemGroup.lastMoney + Tu_string.TryParseDouble(Tu_string.GetRight_K(change, "+", false), false);
 						}
 						else
 						{
-							result = group2.lastMoney - Tu_string.TryParseDouble(Tu_string.GetRight_K(text2, "-", false), false);
+							result = itemGroup.lastMoney - Tu_string.TryParseDouble(Tu_string.GetRight_K(change, "-", false), false);
 						}
 					}
 				}
@@ -340,8 +340,8 @@ namespace 澳六N中N
 			}
 			// The stake is stored as the base for the next rule, and the count is moved past the
 			// first bet.
-			group2.lastMoney = result;
-			group2.betCount++;
+			itemGroup.lastMoney = result;
+			itemGroup.betCount++;
 			return result;
 		}
 

@@ -207,22 +207,20 @@ namespace 六合开某指定位置投某
             {
                 // Groups are matched on S_GroupName. With duplicate names, Find returns only the
                 // first match, so later duplicates update that same group.
-                var PP = this.ListGroup.Find(a => a.PlanInfo.S_GroupName == item.PlanInfo.S_GroupName);
-                if (PP!=null )
+                var findItem = this.ListGroup.Find(a => a.PlanInfo.S_GroupName == item.PlanInfo.S_GroupName);
+                if (findItem!=null )
                 {
-                    var Bitem = PP;
-                    Bitem.PlanInfo.SetConf(item.PlanInfo);
-                    var Iitem  = item;
+                    findItem.PlanInfo.SetConf(item.PlanInfo);
                     // Only these listed fields are taken from the incoming group. Any other state
                     // on the existing group, such as betCount and lastMoney, carries over.
-                    Bitem.PlanInfo.S_OpenState = Iitem.PlanInfo.S_OpenState;
-                    Bitem.PlanInfo.BetMoney.SetConf(Iitem.PlanInfo.BetMoney, false);
-                    Bitem.PlanInfo.S_MonitorGameIndex = Iitem.PlanInfo.S_MonitorGameIndex;
-                    Bitem.PlanInfo.S_FollowGameIndexNum = Iitem.PlanInfo.S_FollowGameIndexNum;
-                    Bitem.selStyle = Iitem.selStyle;
-                    Bitem.betLoca = Iitem.betLoca;
-                    Bitem.sel = Iitem.sel;
-                    Bitem.openCon = Iitem.openCon;
+                    findItem.PlanInfo.S_OpenState = item.PlanInfo.S_OpenState;
+                    findItem.PlanInfo.BetMoney.SetConf(item.PlanInfo.BetMoney, false);
+                    findItem.PlanInfo.S_MonitorGameIndex = item.PlanInfo.S_MonitorGameIndex;
+                    findItem.PlanInfo.S_FollowGameIndexNum = item.PlanInfo.S_FollowGameIndexNum;
+                    findItem.selStyle = item.selStyle;
+                    findItem.betLoca = item.betLoca;
+                    findItem.sel = item.sel;
+                    findItem.openCon = item.openCon;
                 }
                 else
                 {
@@ -235,30 +233,30 @@ namespace 六合开某指定位置投某
 
         public IPlanBet SetConf(string confXml, bool Initialize)
         {
-            var temp = new PlanInfo();
-            temp = (PlanInfo)Class_Serialize.XmlDeserialization(confXml, (object)temp);
+            var info = new PlanInfo();
+            info = (PlanInfo)Class_Serialize.XmlDeserialization(confXml, info);
             // A null result means the XML could not be read. Nothing on this instance changes.
-            if (temp == null)
-                return temp;
+            if (info == null)
+                return info;
             // When Initialize is true, the deserialised plan is returned without being applied to
             // this instance.
             if (Initialize)
-                return temp;
+                return info;
 
             // XML saved from a different plan is refused. This instance stays unchanged, but the
             // parsed object is still returned.
-            if (temp.R_PlanName != this.R_PlanName)
+            if (info.R_PlanName != this.R_PlanName)
             {
                 MessageBox.Show("不可以在不同方案之间保存!");
-                return temp;
+                return info;
             }
 
 
-            this.SetConf(temp);
+            this.SetConf(info);
 
 
 
-            return temp;
+            return info;
         }
 
 
@@ -362,30 +360,30 @@ namespace 六合开某指定位置投某
 
             if (pg.selStyle.Equals("生肖"))
             {
-                string tt = "";
+                string zodiac = "";
                 // Maps the number to a sign by its remainder mod 12. For example, 25 % 12 = 1
-                // gives 蛇, and 12 % 12 = 0 gives 马. A result_num of -1 gives -1, so tt stays
+                // gives 蛇, and 12 % 12 = 0 gives 马. A result_num of -1 gives -1, so zodiac stays
                 // empty.
-                int num1 = result_num % 12;
-                if (num1 == 1) tt = "蛇";
-                if (num1 == 2) tt = "龙";
-                if (num1 == 3) tt = "兔";
-                if (num1 == 4) tt = "虎";
-                if (num1 == 5) tt = "牛";
-                if (num1 == 6) tt = "鼠";
-                if (num1 == 7) tt = "猪";
-                if (num1 == 8) tt = "狗";
-                if (num1 == 9) tt = "鸡";
-                if (num1 == 10) tt = "猴";
-                if (num1 == 11) tt = "羊";
-                if (num1 == 0) tt = "马";
+                int remainder = result_num % 12;
+                if (remainder == 1) zodiac = "蛇";
+                if (remainder == 2) zodiac = "龙";
+                if (remainder == 3) zodiac = "兔";
+                if (remainder == 4) zodiac = "虎";
+                if (remainder == 5) zodiac = "牛";
+                if (remainder == 6) zodiac = "鼠";
+                if (remainder == 7) zodiac = "猪";
+                if (remainder == 8) zodiac = "狗";
+                if (remainder == 9) zodiac = "鸡";
+                if (remainder == 10) zodiac = "猴";
+                if (remainder == 11) zodiac = "羊";
+                if (remainder == 0) zodiac = "马";
 
 
                 foreach (var item in pg.openCon)
                 {
                     // Every enabled condition whose openNum equals the sign produces bets. Each
                     // bet location is paired with every bet entry.
-                    if (item.openState && item.openNum == tt)
+                    if (item.openState && item.openNum == zodiac)
                     { foreach (var Floca in pg.betLoca)
                     {
                         foreach (var item2 in item.betNum)

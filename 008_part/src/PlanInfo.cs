@@ -279,34 +279,34 @@ namespace 尾数连中拖内容
             }
             itemGroup.PlanInfo.HistoryWinLog = listLog;
             #endregion
-            int num = -1;
-            string str = "";
+            int tailCount = -1;
+            string namebet = "";
             // Only the styles 二尾, 三尾 and 四尾 are recognised, giving a tail count of 2, 3 or 4. Any
             // other style returns an empty list, so the group places no bet.
             if (itemGroup.selStyle.Equals("二尾"))
             {
-                num = 2;
-                str = "二尾连[中]";
+                tailCount = 2;
+                namebet = "二尾连[中]";
             }
             if (itemGroup.selStyle.Equals("三尾"))
             {
-                num = 3;
-                str = "三尾连[中]";
+                tailCount = 3;
+                namebet = "三尾连[中]";
             }
             if (itemGroup.selStyle.Equals("四尾"))
             {
-                num = 4;
-                str = "四尾连[中]";
+                tailCount = 4;
+                namebet = "四尾连[中]";
             }
-            if (num == -1)
+            if (tailCount == -1)
             {
                 return nowCon;
             }
             List<string> betContent = new List<string>();
             Tu_string.ObjectToListString(itemGroup.betContent).ForEach(a => betContent.Add(a));
-            // The chosen tails are combined in groups of num-1, with the drag digit filling the
+            // The chosen tails are combined in groups of tailCount-1, with the drag digit filling the
             // last slot. For example, 三尾 with tails 1,2,3 gives C(3,2)=3 combinations.
-            int countT = Permutations(betContent.ToArray(), num - 1);
+            int countT = Permutations(betContent.ToArray(), tailCount - 1);
             // Stake = combinations × first CutContent value × number of drag digits. With 3
             // combinations, a base stake of 2 and 2 drag digits, that is 3×2×2 = 12.
             double money = countT * Tu_string.TryParseDouble(itemGroup.PlanInfo.BetMoney.CutContent[0]) * Tu_string.ObjectToListString(itemGroup.tuoCon).Count;
@@ -337,7 +337,7 @@ namespace 尾数连中拖内容
                 tuoma = Tu_string.ObjectToListString(itemGroup.tuoCon)[0] + "尾";
             // The line has the form "<style> <tails>拖<drag tails>$<stake>", and the stake follows
             // the '$'.
-            betContentS.Add(str + " " + bets + "拖" + tuoma + "$" + money);
+            betContentS.Add(namebet + " " + bets + "拖" + tuoma + "$" + money);
             return betContentS;
 
 
@@ -354,18 +354,18 @@ namespace 尾数连中拖内容
 
 
             List<string[]> listRes = PermutationAndCombination<string>.GetCombination(numberArray, sortCount);
-            int k = 0;
+            int count = 0;
             for (int i = 0; i < listRes.Count; i++)
             {
                 List<string> list = listRes[i].ToList();
 
                 if (list.Distinct().ToList().Count == sortCount)
                 {
-                    k++;
+                    count++;
                 }
             }
 
-            return k;
+            return count;
         }
         public double GetMoney(Struct_PlanItem planItem, IPlanGroup itemGroup_)
         {

@@ -372,12 +372,12 @@ namespace 六合正码投注
         /// <returns></returns>
         public double GetMoney(Struct_PlanItem planItem, IPlanGroup group)
         {
-            double tt = 0;
+            double money = 0;
             PlanGroup itemGroup = (PlanGroup)group;
             // The first bet of a group always uses the start amount, whatever win count comes in.
             if (itemGroup.betCount == 1)
             {
-                tt = this.startMoney;
+                money = this.startMoney;
             }
             else
             {
@@ -386,35 +386,35 @@ namespace 六合正码投注
                 int win = planItem.WinningReport.WinnNumSum;
                 foreach (var val in itemGroup.PlanInfo.BetMoney.CutContent)
                 {
-                    int temp = Tu_string.TryParseInt(Tu_string.GetLeft_k(val, "="), false);
-                    if (temp == win)
+                    int target = Tu_string.TryParseInt(Tu_string.GetLeft_k(val, "="), false);
+                    if (target == win)
                     {
                         string right = Tu_string.GetRight_K(val, "=", false);
                         // Any rule that does not begin with "+" is treated as a decrease.
                         if (Tu_string.StartsWith_K(right, new string[] { "+" }))
                         {
-                            tt= itemGroup.lastMoney + Tu_string.TryParseDouble(Tu_string.GetRight_K(right, "+", false), false);
+                            money= itemGroup.lastMoney + Tu_string.TryParseDouble(Tu_string.GetRight_K(right, "+", false), false);
                         }
                         else
                         {
-                            tt = itemGroup.lastMoney - Tu_string.TryParseDouble(Tu_string.GetRight_K(right, "-", false), false);
+                            money = itemGroup.lastMoney - Tu_string.TryParseDouble(Tu_string.GetRight_K(right, "-", false), false);
                         }
                         // Only the first rule that matches the win count applies.
                         break;
                     }
                 }
-                // When no rule matches, tt stays 0, so any floor above 0 resets the stake to the
+                // When no rule matches, money stays 0, so any floor above 0 resets the stake to the
                 // start amount. With lowMoney 5, startMoney 10 and a result of 4, the stake is 10.
-                if (tt < this.lowMoney)
+                if (money < this.lowMoney)
                 {
-                    tt = this.startMoney;
+                    money = this.startMoney;
                 }
             }
             // The chosen stake becomes the base for the next call, and the count moves past 1 so
             // later calls use the rules.
-            itemGroup.lastMoney= tt;
+            itemGroup.lastMoney= money;
             itemGroup.betCount++;
-            return tt;
+            return money;
         }
         /// <summary>
         /// 筛选跟监期号
