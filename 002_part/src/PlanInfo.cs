@@ -339,16 +339,16 @@ namespace 澳六二全中拖号码投注
                 return 0;
             }
             List<int[]> array = PermutationAndCombination<int>.GetCombination(numberArray, sortCount);
-            int heMa = 0;
+            int count = 0;
             for (int i = 0; i < array.Count; i++)
             {
-                List<int> hearMaList = array[i].ToList();
-                if (hearMaList.Distinct().ToList().Count == sortCount)
+                List<int> combination = array[i].ToList();
+                if (combination.Distinct().ToList().Count == sortCount)
                 {
-                    heMa++;
+                    count++;
                 }
             }
-            return heMa;
+            return count;
         }
 
         #endregion

@@ -267,7 +267,7 @@ namespace 六合一肖尾数投注
         /// Keeps only the combinations whose elements are all distinct. Returns null on null or
         /// empty input rather than an empty list.
         /// </summary>
-        private List<int[]> Permutations1(int[] numberArray, int sortCount)
+        private List<int[]> Permutations(int[] numberArray, int sortCount)
         {
 
             List<int[]> outList = new List<int[]>();
@@ -277,7 +277,6 @@ namespace 六合一肖尾数投注
             }
 
             List<int[]> retTemp = OpenForYouyi.PermutationAndCombination<int>.GetCombination(numberArray, sortCount);
-            int permCount = 0;
             for (int index = 0; index < retTemp.Count; index++)
             {
                 List<int> item = retTemp[index].ToList();

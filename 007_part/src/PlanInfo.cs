@@ -384,21 +384,21 @@ namespace 六合开某指定位置投某
                     // Every enabled condition whose openNum equals the sign produces bets. Each
                     // bet location is paired with every bet entry.
                     if (item.openState && item.openNum == zodiac)
-                    { foreach (var Floca in pg.betLoca)
+                    { foreach (var location in pg.betLoca)
                     {
-                        foreach (var item2 in item.betNum)
+                        foreach (var bet in item.betNum)
                         {
                             // Numeric entries are passed through TryParseInt so they are written
                             // as plain integers. Any other entry is used verbatim. Each item has
                             // the form "location value".
-                            if (Class_tools.Tu_string.IsNumber_K(item2))
+                            if (Class_tools.Tu_string.IsNumber_K(bet))
                             {
-                                result.Add(Floca + " " + Class_tools.Tu_string.TryParseInt(item2));
+                                result.Add(location + " " + Class_tools.Tu_string.TryParseInt(bet));
 
                             }
                             else
                             {
-                                result.Add(Floca + " " + item2);
+                                result.Add(location + " " + bet);
                             }
                         }
                        
@@ -418,18 +418,18 @@ namespace 六合开某指定位置投某
                     // In number mode, openNum is parsed as an integer and compared with the number
                     // drawn at the selected position.
                     if (item.openState && Class_tools.Tu_string.TryParseInt(item.openNum) == result_num)
-                    { foreach (var Floca in pg.betLoca)
+                    { foreach (var location in pg.betLoca)
                     {
-                        foreach (var item2 in item.betNum)
+                        foreach (var bet in item.betNum)
                         {
-                            if (Class_tools.Tu_string.IsNumber_K(item2))
+                            if (Class_tools.Tu_string.IsNumber_K(bet))
                             {
-                                result.Add(Floca + " " + Class_tools.Tu_string.TryParseInt(item2));
+                                result.Add(location + " " + Class_tools.Tu_string.TryParseInt(bet));
 
                             }
                             else
                             {
-                                result.Add(Floca + " " + item2);
+                                result.Add(location + " " + bet);
                             }
                             
                             
