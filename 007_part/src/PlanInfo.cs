@@ -142,7 +142,7 @@ namespace 六合开某指定位置投某
         {
             // Serialises every public read/write property and field except those marked XmlIgnore.
             // The result is what SetConf(string, bool) reads back.
-            string data = Class_Serialize.XmlSerializeObject((object)this);
+            string data = Class_Serialize.XmlSerializeObject(this);
             return data;
         }
 
